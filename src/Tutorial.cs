@@ -24,13 +24,12 @@ public class Tutorial : MonoBehaviour {
 
 	void Start () {
 		startingRenderer = startingObject.GetComponentInChildren<Renderer>();
-		endingRenderer = endingObject.GetComponentInChildren<Renderer>();
 		startingCollider = startingObject.GetComponentInChildren<Collider>();
-		endingCollider = endingObject.GetComponentInChildren<Collider>();
 		initialRotation = startingObject.transform.rotation;
 		initialStartingPos = startingObject.transform.position;
-		// This check comes after endingObject has already been dereferenced above.
 		if (endingObject) {
+			endingRenderer = endingObject.GetComponentInChildren<Renderer>();
+			endingCollider = endingObject.GetComponentInChildren<Collider>();
 			initialEndingPos = endingObject.transform.position;
 		}
 	}

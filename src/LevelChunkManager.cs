@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelChunkManager : MonoBehaviour {
+
+	public Transform player;
+}
