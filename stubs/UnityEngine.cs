@@ -20,6 +20,7 @@ namespace UnityEngine {
 		}
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 		public static implicit operator bool (Object o) { return o != null; }
+		public override string ToString () { return name; }
 
 		public static void Destroy (Object obj) {
 			GameObject go = obj as GameObject;
@@ -81,6 +82,7 @@ namespace UnityEngine {
 
 		internal void Drop () {
 			destroyed = true;
+			foreach (Component c in components) c.destroyed = true;
 			scene.Remove(this);
 			foreach (Transform child in transform.children) child.gameObject.Drop();
 		}
@@ -108,6 +110,10 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () {
 			return components.OfType<T>().FirstOrDefault();
+		}
+
+		public T[] GetComponents<T> () {
+			return components.OfType<T>().ToArray();
 		}
 
 		public T GetComponentInChildren<T> () {
@@ -149,6 +155,7 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T>(); }
+		public override string ToString () { return gameObject.name; }
 
 		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T>(); }
 
