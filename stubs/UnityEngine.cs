@@ -136,9 +136,11 @@ namespace UnityEngine {
 		/// Calls the method on every script of this object, with the argument if one is given.
 		/// </summary>
 		public void SendMessage (string methodName, object value = null) {
+			bool received = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) {
-				if (value == null) b.Send(methodName); else b.Send(methodName, value);
+				received |= value == null ? b.Send(methodName) : b.Send(methodName, value);
 			}
+			if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public static GameObject Find (string name) {
@@ -157,7 +159,6 @@ namespace UnityEngine {
 		public T GetComponent<T> () { return gameObject.GetComponent<T>(); }
 		public override string ToString () { return gameObject.name; }
 
-		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T>(); }
 
 		internal virtual Component Clone () { return (Component)MemberwiseClone(); }
 	}
@@ -193,13 +194,14 @@ namespace UnityEngine {
 		/// Calls a message by name, private or public, as Unity finds it; an exception in it is
 		/// logged and the frame goes on, as in Unity.
 		/// </summary>
-		internal void Send (string message, params object[] args) {
+		internal bool Send (string message, params object[] args) {
 			MethodInfo m = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			try {
 				m?.Invoke(this, m.GetParameters().Length == 0 ? null : args);
 			} catch (Exception e) {
 				Debug.LogError(e.InnerException ?? e);
 			}
+			return m != null;
 		}
 
 		/// <summary>
