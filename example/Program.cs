@@ -68,13 +68,15 @@ void Set (string text) {
 	if (target == null) return;
 	string[] words = text.Split(' ', 2);
 	foreach (Component c in target.GetComponents<Component>()) {
-		Type type = c.GetType().GetField(words[0])?.FieldType ?? c.GetType().GetProperty(words[0])?.PropertyType;
+		FieldInfo field = c.GetType().GetField(words[0]);
+		PropertyInfo property = c.GetType().GetProperty(words[0]);
+		Type type = field?.FieldType ?? property?.PropertyType;
 		if (type == null) continue;
 		string[] parts = words[1].Split(' ');
 		object value = type == typeof(Vector3) ? new Vector3(Number(parts[0]), Number(parts[1]), Number(parts[2]))
-			: type == typeof(bool) ? bool.Parse(words[1]) : Convert.ChangeType(words[1], type, CultureInfo.InvariantCulture);
-		c.GetType().GetField(words[0])?.SetValue(c, value);
-		c.GetType().GetProperty(words[0])?.SetValue(c, value);
+			: Convert.ChangeType(words[1], type, CultureInfo.InvariantCulture);
+		field?.SetValue(c, value);
+		property?.SetValue(c, value);
 		return;
 	}
 	Console.WriteLine("unknown member: " + words[0]);

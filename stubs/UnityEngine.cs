@@ -159,7 +159,6 @@ namespace UnityEngine {
 		public T GetComponent<T> () { return gameObject.GetComponent<T>(); }
 		public override string ToString () { return gameObject.name; }
 
-
 		internal virtual Component Clone () { return (Component)MemberwiseClone(); }
 	}
 
