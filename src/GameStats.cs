@@ -52,8 +52,8 @@ public class gameStats : ScriptableObject {
         //Load saved progress
         if (ES2.Exists("level")) {
 			level = ES2.Load<int>("level");
-			// Example: baseXp 100, multiplier 1.1, level 2 gives 100 × 1.1³ ≈ 133.1.
-			xp = baseXp * Math.Pow(xpIncMultiplier, level + 1);
+			// Example: baseXp 100, multiplier 1.1, level 2 gives 100 × 1.1 = 110.
+			xp = baseXp * Math.Pow(xpIncMultiplier, level - 1);
 		} else {
 			level = 1; 
 			xp = baseXp; 
@@ -73,11 +73,11 @@ public class gameStats : ScriptableObject {
 		if (ES2.Exists("power")) {
 			// Checks key "power" but loads the tagged level entry.
 			powerLevel = ES2.Load<int>("power?tag=level");
-			// Cost grows geometrically with level; level 1 gives base × multiplier².
-			powerCost = basePowerCost * Math.Pow(powerCostMultiplier, powerLevel + 1);
+			// Cost grows geometrically with level; level 1 gives the base cost.
+			powerCost = basePowerCost * Math.Pow(powerCostMultiplier, powerLevel - 1);
 			power = basePower;
-			for (int i = 0; i < powerLevel; i++) {
-				// Compounds a percentage per level: base 10, increase 10, level 2 gives 10 → 11 →
+			for (int i = 1; i < powerLevel; i++) {
+				// Compounds a percentage per level: base 10, increase 10, level 3 gives 10 → 11 →
 				// 12.1.
 				power += power / 100 * increasePowerBy;
 			}
@@ -91,9 +91,9 @@ public class gameStats : ScriptableObject {
 		//Reward
 		if (ES2.Exists("reward")) {
 			rewardLevel = ES2.Load<int>("reward?tag=level");
-			rewardCost = baseRewardCost * Math.Pow(rewardCostMultiplier, rewardLevel + 1);
+			rewardCost = baseRewardCost * Math.Pow(rewardCostMultiplier, rewardLevel - 1);
 			reward = baseReward;
-			for (int i = 0; i < rewardLevel; i++) {
+			for (int i = 1; i < rewardLevel; i++) {
 				reward += reward / 100 * increaseRewardBy;
 			}
 		} else {
@@ -105,9 +105,9 @@ public class gameStats : ScriptableObject {
 		//Stamina
 		if (ES2.Exists("stamina")) {
 			staminaLevel = ES2.Load<int>("stamina?tag=level");
-			staminaCost = baseStaminaCost * Math.Pow(staminaCostMultiplier, staminaLevel + 1);
+			staminaCost = baseStaminaCost * Math.Pow(staminaCostMultiplier, staminaLevel - 1);
 			stamina = baseStamina;
-			for (int i = 0; i < staminaLevel; i++) {
+			for (int i = 1; i < staminaLevel; i++) {
 				stamina += stamina / 100 * increaseStaminaBy;
 			}
 		} else {

@@ -637,15 +637,14 @@ public class advertNew: MonoBehaviour{
 						break;
 				}
 			}
+			// The next rewarded ad is requested on close, so one closed early is replaced too.
+			advertNew.instance.LoadRewardAdV();
 	    }
 	
 		//video played to the end, set this to true so it will be used when the ad is closed
 	    public void OnVideoComplete() {
 	        Debug.Log("rewardVideoAd complete");
-	        // The next rewarded ad is requested here, on completion, not on close; an ad closed
-	        // early triggers no reload here.
 	        advertNew.instance.giveReward = true;
-			advertNew.instance.LoadRewardAdV();
 	    }
 	
 	    public void OnVideoError() {

@@ -1,5 +1,5 @@
 // Stand-in for the LightGame ad SDK (ByteDance.Union): an ad, screen-recording and video-share service
-// of an Android device, not run here. Ads load and are watched to the end, recordings write a small
+// of an Android device, not run here. Ads load and are watched to the end unless a test has the viewer close one early, recordings write a small
 // placeholder clip, shares succeed when every file exists. As on the device, every callback comes on
 // a later frame, never inside the call that caused it.
 using System;
@@ -150,9 +150,16 @@ namespace ByteDance.Union {
 		public int GetInteractionType () { return 0; }
 		public void Dispose () { disposed = true; }
 
+		/// <summary>Set to have the viewer close the ad before the video ends.</summary>
+		public bool closedEarly;
+
 		/// <summary>A viewer who watches the ad to the end, then closes it.</summary>
 		public void ShowRewardVideoAd () {
 			if (disposed || interaction == null) return;
+			if (closedEarly) {
+				LightGameSDK.Later(() => interaction.OnAdShow(), () => interaction.OnAdClose());
+				return;
+			}
 			LightGameSDK.Later(
 				() => interaction.OnAdShow(),
 				() => {

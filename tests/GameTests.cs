@@ -108,15 +108,14 @@ public class GameTests : IDisposable {
 	public void StatsComeBackLeveledAndUpgradedOnTheNextRun () {
 		PlayerLoop.Run(1);
 		gc.gameStats.levelUp();
-		gc.gameStats.upgradeStat(1);
+		for (int stat = 1; stat <= 3; stat++) gc.gameStats.upgradeStat(stat);
 		Load();
 		PlayerLoop.Run(1);
 		gameStats stats = gc.gameStats;
-		Assert.Equal(2, stats.level);
-		Assert.Equal(100 * Math.Pow(1.1f, 3), stats.xp, 6);
-		Assert.Equal(2, stats.powerLevel);
-		Assert.Equal(100 * Math.Pow(1.1f, 3), stats.powerCost, 6);
-		Assert.Equal(12.1, stats.power, 6);
+		Assert.Equal((2, 110d), (stats.level, Math.Round(stats.xp, 4)));
+		Assert.Equal((2, 110d, 11d), (stats.powerLevel, Math.Round(stats.powerCost, 4), Math.Round(stats.power, 4)));
+		Assert.Equal((2, 165d, 55d), (stats.rewardLevel, Math.Round(stats.rewardCost, 4), Math.Round(stats.reward, 4)));
+		Assert.Equal((2, 220d, 5.5), (stats.staminaLevel, Math.Round(stats.staminaCost, 4), Math.Round(stats.stamina, 4)));
 	}
 
 	[Fact]
@@ -230,9 +229,13 @@ public class GameTests : IDisposable {
 	}
 
 	[Fact]
-	public void RewardedVideoPaysDoubleRoundMoneyAfterCloseAndLoadsAnother () {
+	public void RewardedVideoClosedEarlyPaysNothingAndEachCloseLoadsAnother () {
 		PlayerLoop.Run(110);
 		gc.addMoney(10);
+		ads.lgRewardVideoAd.closedEarly = true;
+		ads.showRewardedVideo("reward");
+		PlayerLoop.Run(5);
+		Assert.Equal(1000, gc.gameStats.money);
 		scene["Ads"].SendMessage("showRewardedVideo", "reward");
 		Assert.Null(ads.lgRewardVideoAd);
 		PlayerLoop.Run(2);
@@ -240,7 +243,7 @@ public class GameTests : IDisposable {
 		PlayerLoop.Run(3);
 		Assert.Equal(1020, gc.gameStats.money);
 		Assert.NotNull(ads.lgRewardVideoAd);
-		Assert.Equal(1, Logged("gt_ad_show"));
+		Assert.Equal(2, Logged("gt_ad_show"));
 		Load();
 		PlayerLoop.Run(1);
 		Assert.Equal(1020, gc.gameStats.money);
