@@ -229,7 +229,7 @@ public class GameTests : IDisposable {
 	}
 
 	[Fact]
-	public void RewardedVideoClosedEarlyPaysNothingAndEachCloseLoadsAnother () {
+	public void RewardedVideoPaysDoubleOnlyWhenWatchedAndEachCloseLoadsAnother () {
 		PlayerLoop.Run(110);
 		gc.addMoney(10);
 		ads.lgRewardVideoAd.closedEarly = true;
