@@ -1,8 +1,8 @@
 // Stand-in for the LightGame ad SDK (ByteDance.Union): an ad, screen-recording and video-share service
 // of an Android device, not run here. Ads load and are watched to the end unless a test has the
 // viewer close one early, recordings write a small placeholder clip, shares succeed when every file
-// exists. As on the device, every callback comes on
-// a later frame, never inside the call that caused it.
+// exists. As on the device, every callback comes on a later frame, never inside the call that
+// caused it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
