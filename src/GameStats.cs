@@ -59,15 +59,12 @@ public class gameStats : ScriptableObject {
 			xp = baseXp; 
 		}
 
-		double tmpGem = 0;
-		gem = (ES2.Exists("gem")) ? ES2.Load<double>("gem") : tmpGem;
+		gem = (ES2.Exists("gem")) ? ES2.Load<double>("gem") : 0;
 		
 		// New players start with 1000 money.
-		double tmpMoney = 1000;
-		money = (ES2.Exists("money")) ? ES2.Load<double>("money") : tmpMoney;
+		money = (ES2.Exists("money")) ? ES2.Load<double>("money") : 1000;
 
-		float tmpHighscore = 0;
-		highScore = (ES2.Exists("highScore")) ? ES2.Load<float>("highScore") : tmpHighscore;
+		highScore = (ES2.Exists("highScore")) ? ES2.Load<float>("highScore") : 0;
 
 		//Power
 		if (ES2.Exists("power")) {
