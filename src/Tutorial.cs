@@ -10,7 +10,6 @@ public class Tutorial : MonoBehaviour {
 	public GameObject startingObject;
 	public GameObject endingObject;
 	public GameObject transFX;
-	GameObject temp;
 	Renderer startingRenderer;
 	Renderer endingRenderer;
 	Collider startingCollider;
@@ -48,10 +47,9 @@ public class Tutorial : MonoBehaviour {
 				if (Input.GetMouseButtonDown(0) || (Input.GetKeyDown(KeyCode.Space) && PlayerPrefs.GetInt("isKeyboardActive") == 1)) {
 					transitting = true;
 					// transFX is shared, so it is moved and reused rather than copied.
-					temp = transFX;
-					temp.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y, startingObject.transform.position.z);
-					temp.transform.rotation = Quaternion.Euler (90, 0, 180);
-					temp.SetActive(true);
+					transFX.transform.position = new Vector3(transFX.transform.position.x, transFX.transform.position.y, startingObject.transform.position.z);
+					transFX.transform.rotation = Quaternion.Euler (90, 0, 180);
+					transFX.SetActive(true);
 					SSAudioController.Play("sfx2_transforms");
 				}
 			} else {
@@ -72,8 +70,8 @@ public class Tutorial : MonoBehaviour {
 						startingCollider.enabled = false;
 						// The colour comparison is exact, so the lerp usually keeps running
 						// instead of stopping.
-						if (endingRenderer.material.GetColor("_TintColor") != new Color (1, 1, 1)) {
-							endingRenderer.material.SetColor("_TintColor", Color.Lerp(endingRenderer.material.GetColor("_TintColor"), new Color (1, 1, 1), Time.fixedDeltaTime * 10));
+						if (endingRenderer.material.GetColor("_TintColor") != Color.white) {
+							endingRenderer.material.SetColor("_TintColor", Color.Lerp(endingRenderer.material.GetColor("_TintColor"), Color.white, Time.fixedDeltaTime * 10));
 						}
 						endingCollider.enabled = true;
 						if(globalControl){
@@ -84,10 +82,9 @@ public class Tutorial : MonoBehaviour {
 						// Spawns the next block 20 units ahead of the starting z and ends the
 						// transition, so the next tap can start another.
 						newBlock = PoolBoss.SpawnInPool(endingObject.transform, new Vector3 (initialEndingPos.x, initialEndingPos.y, initialStartingPos.z + 20), initialRotation);
-						temp = transFX;
-						temp.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y, initialStartingPos.z + 20);
-						temp.transform.rotation = Quaternion.Euler (90, 0, 180);
-						temp.SetActive(true);
+						transFX.transform.position = new Vector3(transFX.transform.position.x, transFX.transform.position.y, initialStartingPos.z + 20);
+						transFX.transform.rotation = Quaternion.Euler (90, 0, 180);
+						transFX.SetActive(true);
 						transitting = false;
 						break;
 					default:
