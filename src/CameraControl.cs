@@ -78,7 +78,7 @@ public class CameraControl : MonoBehaviour {
 			// Clouds and the speed field of view update only above a speed of about 3.16 (squared
 			// speed 10); below it they keep their last state.
 			if (targetBody.velocity.sqrMagnitude > 10) {
-				cloudTr.position = target.position + (Vector3)targetBody.velocity.normalized * 50;
+				cloudTr.position = target.position + targetBody.velocity.normalized * 50;
 				cloudTr.rotation = Quaternion.LookRotation((target.position - cloudTr.position).normalized, Vector3.up);
 				if (charScript.jetpackTime > 0) {
 					dirCircle = 160;
