@@ -320,20 +320,20 @@ public class advertNew: MonoBehaviour{
 	
 	#region PublicTrigger
 	//function for trigger rewarded videos
-	public void showRewardedVideo(string param1){
+	public void showRewardedVideo(string feature){
 		// Saved before the null check, so OnAdClose uses the most recent request even when no ad
 		// was shown.
-		rewardedVideoFor = param1; //pass the feature the video is for
+		rewardedVideoFor = feature; //pass the feature the video is for
 		if(lgRewardVideoAd != null){
 
 			//for logging
 			Dictionary<string,string> eventParams = new Dictionary<string,string>();
 			eventParams.Add("lev", gcScript.curLvl.ToString());
 			eventParams.Add("ad_type", "reward video");
-			eventParams.Add("ad_position", param1);
+			eventParams.Add("ad_position", feature);
 			// ad_reason is added only for the five known features; any other value logs without
 			// it.
-			switch (param1){
+			switch (feature){
 				case "reward":
 					eventParams.Add("ad_reason", "Game Over Screen");
 				break;
@@ -365,10 +365,10 @@ public class advertNew: MonoBehaviour{
 
 
 	//function use to communicate with Ad Manager to count the ad userate on game state
-	public void gameState(string param1){
-		if (param1 == "show"){
+	public void gameState(string state){
+		if (state == "show"){
 			
-		}else if (param1 == "hide"){
+		}else if (state == "hide"){
 			
 			// Both counters are reset whenever any ad closes, rewarded or full-screen.
 			timer = 0; //reset the timer whenever ad is closed/hide
