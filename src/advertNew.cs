@@ -63,10 +63,10 @@ public class advertNew: MonoBehaviour{
 	/// Receives the result of a video share; only success has a game effect.
 	/// </summary>
 	private class DouYinShareCallback : ILGDouYinShareCallback {
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public DouYinShareCallback(advertNew example) {
-	        this.example = example;
+	    public DouYinShareCallback(advertNew advert) {
+	        this.advert = advert;
 	    }
 	
 	    /// <summary>
@@ -128,12 +128,12 @@ public class advertNew: MonoBehaviour{
 	/// attaches.
 	/// </summary>
 	private class ScreenRecordCallback : ILGScreenRecordCallback {
-	    private advertNew example;
+	    private advertNew advert;
 	    private LightGameSDK lGSDK;
 	
-	    public ScreenRecordCallback(advertNew example, LightGameSDK lGSDK)
+	    public ScreenRecordCallback(advertNew advert, LightGameSDK lGSDK)
 	    {
-	        this.example = example;
+	        this.advert = advert;
 	        this.lGSDK = lGSDK;
 	    }
 	
@@ -488,11 +488,11 @@ public class advertNew: MonoBehaviour{
 
 	private class LGRewardVideoAdCallback : ILGRewardVideoAdCallback
 	{
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public LGRewardVideoAdCallback(advertNew example)
+	    public LGRewardVideoAdCallback(advertNew advert)
 	    {
-	        this.example = example;
+	        this.advert = advert;
 	    }
 	
 	    /// <summary>
@@ -516,21 +516,21 @@ public class advertNew: MonoBehaviour{
 	        LGLogManager.OnEventV3("gt_ad_send", data);
 		    
 	        Debug.Log("OnRewardVideoAdLoad");
-	        ad.SetInteractionCallback(new LGRewardAdInteractionCallback(this.example));
-	        ad.SetDownloadCallback(new LGAppDownloadCallback(this.example));
+	        ad.SetInteractionCallback(new LGRewardAdInteractionCallback(this.advert));
+	        ad.SetDownloadCallback(new LGAppDownloadCallback(this.advert));
 	        // Making lgRewardVideoAd non-null is what makes Update show the reward buttons.
-	        example.lgRewardVideoAd = ad;
-	        Debug.Log("type:" + example.lgRewardVideoAd.GetInteractionType());
+	        advert.lgRewardVideoAd = ad;
+	        Debug.Log("type:" + advert.lgRewardVideoAd.GetInteractionType());
 	    }
 	}
 	
 	private class LGFullScreenVideoAdCallback : ILGFullScreenVideoAdCallback
 	{
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public LGFullScreenVideoAdCallback(advertNew example)
+	    public LGFullScreenVideoAdCallback(advertNew advert)
 	    {
-	        this.example = example;
+	        this.advert = advert;
 	    }
 	
 	    public void OnError(int code, string message)
@@ -550,10 +550,10 @@ public class advertNew: MonoBehaviour{
 	        LGLogManager.OnEventV3("gt_ad_send", data);
 		    
 	        Debug.Log("OnFullScreenAdLoad");
-	        ad.SetInteractionCallback(new LGFullScreenAdInteractionCallback(this.example));
-	        ad.SetDownloadCallback(new LGAppDownloadCallback(this.example));
-	        example.lgFullScreenVideoAd = ad;
-	        Debug.Log("type:" + example.lgFullScreenVideoAd.GetInteractionType());
+	        ad.SetInteractionCallback(new LGFullScreenAdInteractionCallback(this.advert));
+	        ad.SetDownloadCallback(new LGAppDownloadCallback(this.advert));
+	        advert.lgFullScreenVideoAd = ad;
+	        Debug.Log("type:" + advert.lgFullScreenVideoAd.GetInteractionType());
 	    }
 	}
 
@@ -588,10 +588,10 @@ public class advertNew: MonoBehaviour{
 	/// so an ad closed early gives nothing.
 	/// </summary>
 	private class LGRewardAdInteractionCallback : ILGRewardAdInteractionCallback {
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public LGRewardAdInteractionCallback(advertNew example) {
-	        this.example = example;
+	    public LGRewardAdInteractionCallback(advertNew advert) {
+	        this.advert = advert;
 	    }
 	
 		//ad is showing
@@ -657,10 +657,10 @@ public class advertNew: MonoBehaviour{
 	}
 	
 	private class LGFullScreenAdInteractionCallback : ILGFullScreenVideoAdInteractionCallback {
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public LGFullScreenAdInteractionCallback(advertNew example) {
-	        this.example = example;
+	    public LGFullScreenAdInteractionCallback(advertNew advert) {
+	        this.advert = advert;
 	    }
 	
 	    public void OnAdShow() {
@@ -695,10 +695,10 @@ public class advertNew: MonoBehaviour{
 	}
 
 	private class LGAppDownloadCallback : ILGAppDownloadCallback {
-	    private advertNew example;
+	    private advertNew advert;
 	
-	    public LGAppDownloadCallback(advertNew example) {
-	        this.example = example;
+	    public LGAppDownloadCallback(advertNew advert) {
+	        this.advert = advert;
 	    }
 	
 	    public void OnIdle() {
