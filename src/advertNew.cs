@@ -380,13 +380,11 @@ public class advertNew: MonoBehaviour{
 	// Use this for initialization.
 	private void Init() {
 	    Debug.Log("Init Light Game SDK");
-	    string appId = appID_Android;
-	    string channel = channelName_Android;
 	    // Only the Android app ID and channel are used.
 	    LightGameConfig.Builder builder = new LightGameConfig.Builder()
-	    .AppID(appId)
+	    .AppID(appID_Android)
 	    .AppName(Application.productName)
-	    .Channel(channel);
+	    .Channel(channelName_Android);
 	    LightGameConfig config = builder.Build();
 	    LightGameSDK.Init(config);
 	    LightGameSDK.RequestPermissionIfNecessary();
